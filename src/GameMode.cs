@@ -1,0 +1,9 @@
+#region enums
+
+public enum GameMode
+{
+	Normal,
+	VR
+}
+
+#endregion
