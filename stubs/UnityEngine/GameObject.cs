@@ -53,7 +53,7 @@ namespace UnityEngine {
                 Matrix4x4 m = Matrix4x4.CreateFromQuaternion(rotation);
                 float x = System.MathF.Atan2(-m.M32, System.MathF.Sqrt(m.M12 * m.M12 + m.M22 * m.M22));
                 if (System.MathF.Abs(m.M32) > 0.99999f) {
-                    // Straight up or down, only y + z is known: z is taken as 0.
+                    // Straight up or down, y and z turn about the same axis: z is taken as 0.
                     return Degrees(x, System.MathF.Atan2(-m.M13, m.M11), 0);
                 }
                 return Degrees(x, System.MathF.Atan2(m.M31, m.M33), System.MathF.Atan2(m.M12, m.M22));
