@@ -22,7 +22,7 @@ public class TouchControl : MonoBehaviour {
         isHandleTouch = true;
     }
 
-    private bool PosIsVaild(Vector3 pos) {
+    private bool PosIsInRotateArea(Vector3 pos) {
         float width = Screen.width;
         float height = Screen.height;
         // Screen y grows upward from the bottom edge, so this accepts the top 40% of the screen.
@@ -34,11 +34,11 @@ public class TouchControl : MonoBehaviour {
         return false;
     }
 
-    private bool PosIsVaild2(Vector3 pos) {
+    private bool PosIsInMoveArea(Vector3 pos) {
         float width = Screen.width;
         float height = Screen.height;
-        // This is the exact complement of PosIsVaild, so every single-finger touch either rotates
-        // or moves.
+        // This is the exact complement of PosIsInRotateArea, so every single-finger touch
+        // either rotates or moves.
         if (height * 0.6 > pos.y) {
             return true;
         }
@@ -55,9 +55,9 @@ public class TouchControl : MonoBehaviour {
             // Touches over UI elements are left to the UI and never move the cube.
             if (!UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId)) {
                 Touch touch = Input.GetTouch(0);
-                if (PosIsVaild(new Vector3(touch.position.x, touch.position.y, 0))) {
+                if (PosIsInRotateArea(new Vector3(touch.position.x, touch.position.y, 0))) {
                     RotateEvent();
-                } else if (PosIsVaild2(new Vector3(touch.position.x, touch.position.y, 0))) {
+                } else if (PosIsInMoveArea(new Vector3(touch.position.x, touch.position.y, 0))) {
                     cubemapOpen.MoveEvent(touch.deltaPosition);
                 }
             }
