@@ -93,9 +93,9 @@ public static class Tips {
     public static string GetTips() {
         // The int overload of Random.Range excludes its upper bound, so the index runs from 0 to
         // 74 and never equals size.
-        int thengNum = Random.Range(0, size);
+        int tipIndex = Random.Range(0, size);
         // Logs only the index, which identifies the tip without printing the long text.
-        Debug.Log("GetTips = " + thengNum);
-        return tipsArr[thengNum];
+        Debug.Log("GetTips = " + tipIndex);
+        return tipsArr[tipIndex];
     }
 }

@@ -100,13 +100,13 @@ public class TouchControl : MonoBehaviour {
             }
         } else {
             float length = 3.5f;
-            // Outside VR, tilt is capped at 3.5 degrees either side of the last reset, and yy is
-            // only the part that still fits. Example: rotateLength 3 and move.y 4 give 3 + 2 = 5,
-            // clamped to 3.5, so yy = 0.5.
+            // Outside VR, tilt is capped at 3.5 degrees either side of the last reset, and
+            // tiltStep is only the part that still fits. Example: rotateLength 3 and move.y 4 give
+            // 3 + 2 = 5, clamped to 3.5, so tiltStep = 0.5.
             float currentLength = Mathf.Clamp(rotateLength + move.y * otherSpeend, -length, length);
-            float yy = currentLength - rotateLength;
+            float tiltStep = currentLength - rotateLength;
             rotateLength = currentLength;
-            cube.transform.Rotate(Vector3.right * yy, Space.World);
+            cube.transform.Rotate(Vector3.right * tiltStep, Space.World);
         }
     }
 }
