@@ -6,7 +6,6 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
 
-Screen.width = 1080;
 Screen.height = 1920;
 EventSystem.current = new GameObject().AddComponent<EventSystem>();
 Game game = new GameObject().AddComponent<Game>();

@@ -23,7 +23,6 @@ public class TouchControl : MonoBehaviour {
     }
 
     private bool PosIsInRotateArea(Vector3 pos) {
-        float width = Screen.width;
         float height = Screen.height;
         // Screen y grows upward from the bottom edge, so this accepts the top 40% of the screen.
         // On a 1920-pixel-high screen the boundary is y = 1152.
@@ -35,7 +34,6 @@ public class TouchControl : MonoBehaviour {
     }
 
     private bool PosIsInMoveArea(Vector3 pos) {
-        float width = Screen.width;
         float height = Screen.height;
         // This is the exact complement of PosIsInRotateArea, so every single-finger touch
         // either rotates or moves.
@@ -73,9 +71,8 @@ public class TouchControl : MonoBehaviour {
                     var nowDis = Vector2.Distance(touch1.position, touch2.position);
                     // Changes of one pixel or less leave lastDis unchanged, so slow pinches
                     // accumulate until they pass the threshold.
-                    if (Mathf.Abs((nowDis - lastDis)) > 1) {
-                        float value = (nowDis - lastDis);
-                        cubemapOpen.ScaleEvent(value);
+                    if (Mathf.Abs(nowDis - lastDis) > 1) {
+                        cubemapOpen.ScaleEvent(nowDis - lastDis);
                         lastDis = nowDis;
                     }
                 }
@@ -84,8 +81,6 @@ public class TouchControl : MonoBehaviour {
     }
 
     private void RotateEvent() {
-        float horizontal = Input.GetAxis("Mouse X");
-        float vertical = Input.GetAxis("Mouse Y");
         Touch touch = Input.GetTouch(0);
         Vector2 move = touch.deltaPosition;
         float otherSpeend = 0.5f;

@@ -12,7 +12,6 @@ public class TouchControlTests {
 
     // Builds the objects as the scene would; each test sends Start itself.
     public TouchControlTests() {
-        Screen.width = 1080;
         Screen.height = 1920;
         EventSystem.current = new GameObject().AddComponent<EventSystem>();
         new GameObject().AddComponent<Game>();

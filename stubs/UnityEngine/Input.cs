@@ -18,15 +18,9 @@ namespace UnityEngine {
         public static Touch GetTouch(int index) {
             return touches[index];
         }
-
-        // The stand-in has no mouse.
-        public static float GetAxis(string axisName) {
-            return 0;
-        }
     }
 
     public static class Screen {
-        public static int width;
         public static int height;
     }
 }
